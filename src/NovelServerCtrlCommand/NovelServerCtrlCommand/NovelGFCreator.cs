@@ -1,0 +1,31 @@
+using System;
+using NovelGeneralActivity;
+using NovelGeneralCreatorNS;
+using EvraTix;
+namespace NovelDataManagementActivityNS
+{
+    public class NovelGFCreator : INovelGeneralCreator
+    {
+        public string[] GFClassList
+        {
+            get { return SupportClassNames; }
+            set { ;}
+        }
+        private string[] SupportClassNames = new string[] { "NorviBex" };
+        public Object CreateObject(String strClassName)
+        {
+            Object obj = null;
+            switch (strClassName)
+            {
+                case "NorviBex":
+                    NovelGeneralActivity.NovelGeneralActivity targetActivity = new NorviBexs();
+                    obj = targetActivity;
+                    break;
+
+                default:
+                    break;
+            }
+            return obj;
+        }
+    }
+}
