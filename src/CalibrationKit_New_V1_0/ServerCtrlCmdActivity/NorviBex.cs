@@ -63,7 +63,7 @@ namespace EvraTix
     }
 
     [EntryPointExportAttribute(typeof(NovelSPECTScanGeneralControl.INovelSPECTScanWidgetCommandOwner), BusinessMenuID.Novel_Server_Ctrl)]
-    public class NorviBexs : NovelGeneralActivity.NovelGeneralActivity, INovelSPECTScanWidgetCommandOwner
+    public class NorviBexs : global::NovelGeneralActivity.NovelGeneralActivity, INovelSPECTScanWidgetCommandOwner
     {
         public override string ActivityName
         {
