@@ -101,181 +101,230 @@ namespace EvraTix
 
         private void Click_ServerConnectionConfig(object sender, RoutedEventArgs e)
         {
-            //构造服务端消息
-            ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
-            serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
-            serverCtrlCmd.ServerCtrlInfo = 7;
-            serverCtrlCmd.NCmdUID = GenerateNCmdUID();
+            try
+            {
+                //构造服务端消息
+                ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
+                serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
+                serverCtrlCmd.ServerCtrlInfo = 7;
+                serverCtrlCmd.NCmdUID = GenerateNCmdUID();
 
-            serverCtrlCmd.Settinginfo = new ServerSettingInfo();
-            serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StCommunic;
+                serverCtrlCmd.Settinginfo = new ServerSettingInfo();
+                serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StCommunic;
 
-            serverCtrlCmd.Settinginfo.ConnectionInfo = new ServerConnectionConfig();
-            serverCtrlCmd.Settinginfo.ConnectionInfo.SysBusIp = TBox_SysBusIp.Text;
-            serverCtrlCmd.Settinginfo.ConnectionInfo.SysBusPort = int.Parse(TBox_SysBusPort.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.SysBusHeartBeatTimeout = int.Parse(TBox_SysBusHeartBeatTimeout.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.MfServerIP = TBox_MfServerIP.Text;
-            serverCtrlCmd.Settinginfo.ConnectionInfo.MfPort = int.Parse(TBox_MfPort.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.MfGroupIndex = int.Parse(TBox_MfGroupIndex.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo = new ServerConnectionConfig();
+                serverCtrlCmd.Settinginfo.ConnectionInfo.SysBusIp = TBox_SysBusIp.Text;
+                serverCtrlCmd.Settinginfo.ConnectionInfo.SysBusPort = int.Parse(TBox_SysBusPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.SysBusHeartBeatTimeout = int.Parse(TBox_SysBusHeartBeatTimeout.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.MfServerIP = TBox_MfServerIP.Text;
+                serverCtrlCmd.Settinginfo.ConnectionInfo.MfPort = int.Parse(TBox_MfPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.MfGroupIndex = int.Parse(TBox_MfGroupIndex.Text);
 
-            serverCtrlCmd.Settinginfo.ConnectionInfo.OmlServerIP = TBox_OmlServerIP.Text;
-            serverCtrlCmd.Settinginfo.ConnectionInfo.OmlPort = int.Parse(TBox_OmlPort.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.OmlLocalIP = int.Parse(TBox_OmlLocalIP.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.OmlServerIP = TBox_OmlServerIP.Text;
+                serverCtrlCmd.Settinginfo.ConnectionInfo.OmlPort = int.Parse(TBox_OmlPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.OmlLocalIP = int.Parse(TBox_OmlLocalIP.Text);
 
-            serverCtrlCmd.Settinginfo.ConnectionInfo.ZlgCanType = int.Parse(TBox_ZlgCanType.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.DeviceIndex = int.Parse(TBox_deviceIndex.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.DeviceChanel = int.Parse(TBox_deviceChanel.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.ZlgCanType = int.Parse(TBox_ZlgCanType.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.DeviceIndex = int.Parse(TBox_deviceIndex.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.DeviceChanel = int.Parse(TBox_deviceChanel.Text);
 
-            serverCtrlCmd.Settinginfo.ConnectionInfo.Det1IP = TBox_Det1IP.Text;
-            serverCtrlCmd.Settinginfo.ConnectionInfo.Det1TCPPort = int.Parse(TBox_Det1TCPPort.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.Det1UDPPort = int.Parse(TBox_Det1UDPPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.Det1IP = TBox_Det1IP.Text;
+                serverCtrlCmd.Settinginfo.ConnectionInfo.Det1TCPPort = int.Parse(TBox_Det1TCPPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.Det1UDPPort = int.Parse(TBox_Det1UDPPort.Text);
 
-            serverCtrlCmd.Settinginfo.ConnectionInfo.Det2IP = TBox_Det2IP.Text;
-            serverCtrlCmd.Settinginfo.ConnectionInfo.Det2TCPPort = int.Parse(TBox_Det2TCPPort.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.Det2UDPPort = int.Parse(TBox_Det2UDPPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.Det2IP = TBox_Det2IP.Text;
+                serverCtrlCmd.Settinginfo.ConnectionInfo.Det2TCPPort = int.Parse(TBox_Det2TCPPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.Det2UDPPort = int.Parse(TBox_Det2UDPPort.Text);
 
-            serverCtrlCmd.Settinginfo.ConnectionInfo.SSBIP = TBox_SSBIP.Text;
-            serverCtrlCmd.Settinginfo.ConnectionInfo.SSBTCPPort = int.Parse(TBox_SSBTCPPort.Text);
-            serverCtrlCmd.Settinginfo.ConnectionInfo.SSBUDPPort = int.Parse(TBox_SSBUDPPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.SSBIP = TBox_SSBIP.Text;
+                serverCtrlCmd.Settinginfo.ConnectionInfo.SSBTCPPort = int.Parse(TBox_SSBTCPPort.Text);
+                serverCtrlCmd.Settinginfo.ConnectionInfo.SSBUDPPort = int.Parse(TBox_SSBUDPPort.Text);
 
-            //向服务端发送设置通信参数消息
-            new Calibration().ServerConfig(serverCtrlCmd, Activity);
+                //向服务端发送设置通信参数消息
+                new Calibration().ServerConfig(serverCtrlCmd, Activity);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Click_ServerLogConfig(object sender, RoutedEventArgs e)
         {
-            //构造服务端消息
-            ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
-            serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
-            serverCtrlCmd.ServerCtrlInfo = 8;
-            serverCtrlCmd.NCmdUID = 3;
+            try
+            {
+                //构造服务端消息
+                ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
+                serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
+                serverCtrlCmd.ServerCtrlInfo = 8;
+                serverCtrlCmd.NCmdUID = 3;
 
-            serverCtrlCmd.Settinginfo = new ServerSettingInfo();
-            serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StLogs;
+                serverCtrlCmd.Settinginfo = new ServerSettingInfo();
+                serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StLogs;
 
-            serverCtrlCmd.Settinginfo.LogConfig = new ServerLogConfig();
+                serverCtrlCmd.Settinginfo.LogConfig = new ServerLogConfig();
 
-            serverCtrlCmd.Settinginfo.LogConfig.OutputLevel = int.Parse(TBox_outputLevel.Text);
-            serverCtrlCmd.Settinginfo.LogConfig.RootPath = TBox_rootPath.Text;
-            serverCtrlCmd.Settinginfo.LogConfig.KeepTime = int.Parse(TBox_keepTime.Text);
+                serverCtrlCmd.Settinginfo.LogConfig.OutputLevel = int.Parse(TBox_outputLevel.Text);
+                serverCtrlCmd.Settinginfo.LogConfig.RootPath = TBox_rootPath.Text;
+                serverCtrlCmd.Settinginfo.LogConfig.KeepTime = int.Parse(TBox_keepTime.Text);
 
-            //向服务端发送设置日志目录等参数消息
-            new Calibration().ServerConfig(serverCtrlCmd,Activity);
+                //向服务端发送设置日志目录等参数消息
+                new Calibration().ServerConfig(serverCtrlCmd,Activity);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Click_ServerCommonConfig(object sender, RoutedEventArgs e)
         {
-            //构造服务端消息
-            ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
-            serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
-            serverCtrlCmd.ServerCtrlInfo = 9;
-            serverCtrlCmd.NCmdUID = 3;
+            try
+            {
+                //构造服务端消息
+                ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
+                serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
+                serverCtrlCmd.ServerCtrlInfo = 9;
+                serverCtrlCmd.NCmdUID = 3;
 
-            serverCtrlCmd.Settinginfo = new ServerSettingInfo();
-            serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StCommon;
+                serverCtrlCmd.Settinginfo = new ServerSettingInfo();
+                serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StCommon;
 
-            serverCtrlCmd.Settinginfo.CommonConfig = new ServerCommonConfig();
+                serverCtrlCmd.Settinginfo.CommonConfig = new ServerCommonConfig();
 
-            serverCtrlCmd.Settinginfo.CommonConfig.DetFOVX = uint.Parse(TBox_DetFOVX.Text);
-            serverCtrlCmd.Settinginfo.CommonConfig.DetFOVY = uint.Parse(TBox_DetFOVY.Text);
-            serverCtrlCmd.Settinginfo.CommonConfig.FDet2FovLenth = float.Parse(TBox_fDet2FovLenth.Text);
+                serverCtrlCmd.Settinginfo.CommonConfig.DetFOVX = uint.Parse(TBox_DetFOVX.Text);
+                serverCtrlCmd.Settinginfo.CommonConfig.DetFOVY = uint.Parse(TBox_DetFOVY.Text);
+                serverCtrlCmd.Settinginfo.CommonConfig.FDet2FovLenth = float.Parse(TBox_fDet2FovLenth.Text);
 
-            //向服务端发送设置通用参数消息
-            new Calibration().ServerConfig(serverCtrlCmd,Activity);
+                //向服务端发送设置通用参数消息
+                new Calibration().ServerConfig(serverCtrlCmd,Activity);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Click_ServerRCUConfig(object sender, RoutedEventArgs e)
         {
-            //构造服务端消息
-            ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
-            serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
-            serverCtrlCmd.ServerCtrlInfo = 10;
-            serverCtrlCmd.NCmdUID = 3;
+            try
+            {
+                //构造服务端消息
+                ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
+                serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
+                serverCtrlCmd.ServerCtrlInfo = 10;
+                serverCtrlCmd.NCmdUID = 3;
 
-            serverCtrlCmd.Settinginfo = new ServerSettingInfo();
-            serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StRCU;
+                serverCtrlCmd.Settinginfo = new ServerSettingInfo();
+                serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StRCU;
 
-            serverCtrlCmd.Settinginfo.RCUConfig = new ServerRCUConfig();
+                serverCtrlCmd.Settinginfo.RCUConfig = new ServerRCUConfig();
 
-            serverCtrlCmd.Settinginfo.RCUConfig.RCUConfig = uint.Parse(TBox_RCUConfig.Text);
+                serverCtrlCmd.Settinginfo.RCUConfig.RCUConfig = uint.Parse(TBox_RCUConfig.Text);
 
-            //向服务端发送设置RCU参数消息
-            new Calibration().ServerConfig(serverCtrlCmd,Activity);
+                //向服务端发送设置RCU参数消息
+                new Calibration().ServerConfig(serverCtrlCmd,Activity);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Click_ServerCorrectedValueConfig(object sender, RoutedEventArgs e)
         {
-            //构造服务端消息
-            ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
-            serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
-            serverCtrlCmd.ServerCtrlInfo = 11;
-            serverCtrlCmd.NCmdUID = 3;
+            try
+            {
+                //构造服务端消息
+                ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
+                serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
+                serverCtrlCmd.ServerCtrlInfo = 11;
+                serverCtrlCmd.NCmdUID = 3;
 
-            serverCtrlCmd.Settinginfo = new ServerSettingInfo();
-            serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StAxisOffset;
+                serverCtrlCmd.Settinginfo = new ServerSettingInfo();
+                serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StAxisOffset;
 
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig = new ServerCorrectedValueConfig();
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig = new ServerCorrectedValueConfig();
 
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisR = uint.Parse(TBox_AxisR.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisX1 = uint.Parse(TBox_AxisX1.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisX2 = uint.Parse(TBox_AxisX2.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisY1 = uint.Parse(TBox_AxisY1.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisY2 = uint.Parse(TBox_AxisY2.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisA1 = uint.Parse(TBox_AxisA1.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisA2 = uint.Parse(TBox_AxisA2.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisZ1 = uint.Parse(TBox_AxisZ1.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisZ2 = uint.Parse(TBox_AxisZ2.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisT1 = uint.Parse(TBox_AxisT1.Text);
-            serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisT2 = uint.Parse(TBox_AxisT2.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisR = uint.Parse(TBox_AxisR.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisX1 = uint.Parse(TBox_AxisX1.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisX2 = uint.Parse(TBox_AxisX2.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisY1 = uint.Parse(TBox_AxisY1.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisY2 = uint.Parse(TBox_AxisY2.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisA1 = uint.Parse(TBox_AxisA1.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisA2 = uint.Parse(TBox_AxisA2.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisZ1 = uint.Parse(TBox_AxisZ1.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisZ2 = uint.Parse(TBox_AxisZ2.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisT1 = uint.Parse(TBox_AxisT1.Text);
+                serverCtrlCmd.Settinginfo.AxisOffsetConfig.AxisT2 = uint.Parse(TBox_AxisT2.Text);
 
-            //向服务端发送设置用来修订的轴参数消息
-            new Calibration().ServerConfig(serverCtrlCmd,Activity);
+                //向服务端发送设置用来修订的轴参数消息
+                new Calibration().ServerConfig(serverCtrlCmd,Activity);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Click_ServerCollimatorThicknessConfig(object sender, RoutedEventArgs e)
         {
-            //构造服务端消息
-            ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
-            serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
-            serverCtrlCmd.ServerCtrlInfo = 12;
-            serverCtrlCmd.NCmdUID = 3;
+            try
+            {
+                //构造服务端消息
+                ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
+                serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
+                serverCtrlCmd.ServerCtrlInfo = 12;
+                serverCtrlCmd.NCmdUID = 3;
 
-            serverCtrlCmd.Settinginfo = new ServerSettingInfo();
-            serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StCollThickness;
+                serverCtrlCmd.Settinginfo = new ServerSettingInfo();
+                serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StCollThickness;
 
-            serverCtrlCmd.Settinginfo.CollThickness = new ServerCollimatorThicknessConfig();
+                serverCtrlCmd.Settinginfo.CollThickness = new ServerCollimatorThicknessConfig();
 
-            serverCtrlCmd.Settinginfo.CollThickness.LEGP = float.Parse(TBox_LEGP.Text);
-            serverCtrlCmd.Settinginfo.CollThickness.LEHR = float.Parse(TBox_LEHR.Text);
-            serverCtrlCmd.Settinginfo.CollThickness.HEGP = float.Parse(TBox_HEGP.Text);
-            serverCtrlCmd.Settinginfo.CollThickness.MPH = float.Parse(TBox_MPH.Text);
-            serverCtrlCmd.Settinginfo.CollThickness.INTIN = float.Parse(TBox_INTIN.Text);
+                serverCtrlCmd.Settinginfo.CollThickness.LEGP = float.Parse(TBox_LEGP.Text);
+                serverCtrlCmd.Settinginfo.CollThickness.LEHR = float.Parse(TBox_LEHR.Text);
+                serverCtrlCmd.Settinginfo.CollThickness.HEGP = float.Parse(TBox_HEGP.Text);
+                serverCtrlCmd.Settinginfo.CollThickness.MPH = float.Parse(TBox_MPH.Text);
+                serverCtrlCmd.Settinginfo.CollThickness.INTIN = float.Parse(TBox_INTIN.Text);
 
-            //向服务端发送设置准直器层厚参数消息
-            new Calibration().ServerConfig(serverCtrlCmd,Activity);
+                //向服务端发送设置准直器层厚参数消息
+                new Calibration().ServerConfig(serverCtrlCmd,Activity);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Click_ServerDebugConfig(object sender, RoutedEventArgs e)
         {
-            //构造服务端消息
-            ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
-            serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
-            serverCtrlCmd.ServerCtrlInfo = 13;
-            serverCtrlCmd.NCmdUID = 3;
+            try
+            {
+                //构造服务端消息
+                ServerCtrlCmd serverCtrlCmd = new ServerCtrlCmd();
+                serverCtrlCmd.CtrlType = ServerCtrlType.SctSetting;
+                serverCtrlCmd.ServerCtrlInfo = 13;
+                serverCtrlCmd.NCmdUID = 3;
 
-            serverCtrlCmd.Settinginfo = new ServerSettingInfo();
-            serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StDebug;
+                serverCtrlCmd.Settinginfo = new ServerSettingInfo();
+                serverCtrlCmd.Settinginfo.ESettingType = ServerSettingType.StDebug;
 
-            serverCtrlCmd.Settinginfo.DebugConfig = new ServerDebugConfig();
+                serverCtrlCmd.Settinginfo.DebugConfig = new ServerDebugConfig();
 
-            serverCtrlCmd.Settinginfo.DebugConfig.DataSavePath = TBox_DataSavePath.Text;
-            serverCtrlCmd.Settinginfo.DebugConfig.BitDataSaveType = ulong.Parse(TBox_BitDataSaveType.Text);
-            serverCtrlCmd.Settinginfo.DebugConfig.BGanrySimulation = bool.Parse(TBox_bGanrySimulation.Text);
-            serverCtrlCmd.Settinginfo.DebugConfig.BPLCSimulation = bool.Parse(TBox_bPLCSimulation.Text);
-            serverCtrlCmd.Settinginfo.DebugConfig.BTableSimulation = bool.Parse(TBox_bTableSimulation.Text);
+                serverCtrlCmd.Settinginfo.DebugConfig.DataSavePath = TBox_DataSavePath.Text;
+                serverCtrlCmd.Settinginfo.DebugConfig.BitDataSaveType = ulong.Parse(TBox_BitDataSaveType.Text);
+                serverCtrlCmd.Settinginfo.DebugConfig.BGanrySimulation = bool.Parse(TBox_bGanrySimulation.Text);
+                serverCtrlCmd.Settinginfo.DebugConfig.BPLCSimulation = bool.Parse(TBox_bPLCSimulation.Text);
+                serverCtrlCmd.Settinginfo.DebugConfig.BTableSimulation = bool.Parse(TBox_bTableSimulation.Text);
 
-            //向服务端发送设置调试参数消息
-            new Calibration().ServerConfig(serverCtrlCmd,Activity);
+                //向服务端发送设置调试参数消息
+                new Calibration().ServerConfig(serverCtrlCmd,Activity);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         protected ulong GenerateNCmdUID()
