@@ -1,6 +1,4 @@
 using NovelGeneralCreatorNS;
-using NovelGeneralActivity;
-using EvraTix;
 using NovelDataManagementActivityNS;
 
 namespace NovelGeneralFactoryNS
@@ -12,8 +10,7 @@ namespace NovelGeneralFactoryNS
     {
         public INovelGeneralCreator CreateGFCreator()
         {
-            var GfCreator = new NovelGFCreator();
-            return GfCreator;
+            return new NovelGFCreator();
         }
 
     }

@@ -2,7 +2,6 @@ namespace EvraTix
 {
     using Google.Protobuf;
     using NovelBusInterface;
-    using NovelGeneralActivity;
     using NovelModuleBaseNS;
     using NovelSPECTScanGeneralControl;
     using System;
@@ -63,7 +62,7 @@ namespace EvraTix
     }
 
     [EntryPointExportAttribute(typeof(NovelSPECTScanGeneralControl.INovelSPECTScanWidgetCommandOwner), BusinessMenuID.Novel_Server_Ctrl)]
-    public class NorviBexs : global::NovelGeneralActivity.NovelGeneralActivity, INovelSPECTScanWidgetCommandOwner
+    public class NorviBexs : NovelGeneralActivity.NovelGeneralActivity, INovelSPECTScanWidgetCommandOwner
     {
         public override string ActivityName
         {
@@ -84,8 +83,7 @@ namespace EvraTix
 
             if (strCommand == "ACQServer_IACRequestForCtl_ReplyMsg")
             {
-                ServerCtrlCmd ServerCtrlCmdValue = (ServerCtrlCmd)data;
-                ServerCtrlCmdValue.CtrlType = ServerCtrlType.ServerSysPoweroff;
+                ((ServerCtrlCmd)data).CtrlType = ServerCtrlType.ServerSysPoweroff;
             }
         }
     }

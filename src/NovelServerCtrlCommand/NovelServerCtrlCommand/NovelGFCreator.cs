@@ -1,5 +1,4 @@
 using System;
-using NovelGeneralActivity;
 using NovelGeneralCreatorNS;
 using EvraTix;
 namespace NovelDataManagementActivityNS
@@ -9,7 +8,7 @@ namespace NovelDataManagementActivityNS
         public string[] GFClassList
         {
             get { return SupportClassNames; }
-            set { ;}
+            set { }
         }
         private string[] SupportClassNames = new string[] { "NorviBex" };
         public Object CreateObject(String strClassName)
@@ -18,8 +17,7 @@ namespace NovelDataManagementActivityNS
             switch (strClassName)
             {
                 case "NorviBex":
-                    NovelGeneralActivity.NovelGeneralActivity targetActivity = new NorviBexs();
-                    obj = targetActivity;
+                    obj = new NorviBexs();
                     break;
 
                 default:

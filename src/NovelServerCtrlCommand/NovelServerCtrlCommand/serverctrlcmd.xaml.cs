@@ -1,6 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -17,8 +15,6 @@ namespace EvraTix
         {
             InitializeComponent();
             this.DataContext = this;
-
-            ServerConnectionConfig serverConnectionConfig = new ServerConnectionConfig();
         }
 
         private void Grid_Loaded(object sender, RoutedEventArgs e)
@@ -330,17 +326,17 @@ namespace EvraTix
         protected ulong GenerateNCmdUID()
         {
             ulong nCmdUID = 0;
-            nCmdUID = nCmdUID + (ulong)System.Convert.ToUInt64(DateTime.Now.Year);
+            nCmdUID = nCmdUID + System.Convert.ToUInt64(DateTime.Now.Year);
             nCmdUID = nCmdUID * 100;
-            nCmdUID = nCmdUID + (ulong)System.Convert.ToUInt64(DateTime.Now.Month);
+            nCmdUID = nCmdUID + System.Convert.ToUInt64(DateTime.Now.Month);
             nCmdUID = nCmdUID * 100;
-            nCmdUID = nCmdUID + (ulong)System.Convert.ToUInt64(DateTime.Now.Day);
+            nCmdUID = nCmdUID + System.Convert.ToUInt64(DateTime.Now.Day);
             nCmdUID = nCmdUID * 100;
-            nCmdUID = nCmdUID + (ulong)System.Convert.ToUInt64(DateTime.Now.Hour);
+            nCmdUID = nCmdUID + System.Convert.ToUInt64(DateTime.Now.Hour);
             nCmdUID = nCmdUID * 100;
-            nCmdUID = nCmdUID + (ulong)System.Convert.ToUInt64(DateTime.Now.Minute);
+            nCmdUID = nCmdUID + System.Convert.ToUInt64(DateTime.Now.Minute);
             nCmdUID = nCmdUID * 100;
-            nCmdUID = nCmdUID + (ulong)System.Convert.ToUInt64(DateTime.Now.Second);
+            nCmdUID = nCmdUID + System.Convert.ToUInt64(DateTime.Now.Second);
 
             return nCmdUID;
         }
